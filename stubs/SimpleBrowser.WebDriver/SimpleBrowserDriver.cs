@@ -8,10 +8,8 @@ namespace SimpleBrowser.WebDriver
 {
     public class SimpleBrowserDriver : ChromeDriver, IWebDriver
     {
-        // One chromedriver for every driver of the run; disposing it closes all their browsers.
-        private static readonly ChromeDriverService Service = StartService();
-
-        public SimpleBrowserDriver() : base(Service, HeadlessOptions())
+        // Each driver has its own chromedriver, which Quit ends with its browser.
+        public SimpleBrowserDriver() : base(StartService(), HeadlessOptions())
         {
         }
 
